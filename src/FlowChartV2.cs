@@ -548,13 +548,13 @@ namespace FlowChartV2.Libraries
 
             this.top = new Libraries.Point()
             {
-                x = center.x - u,
+                x = center.x + u,
                 y = start.y - (size.h / 2)
             };
 
             this.bottom = new Libraries.Point()
             {
-                x = center.x - u,
+                x = center.x + u,
                 y = start.y + (size.h / 2)
             };
 
