@@ -1,10 +1,6 @@
-using FlowChartV2.Libraries;
 using SkiaSharp;
 using System;
 using System.Collections.Generic;
-using System.Reflection.Metadata;
-using static System.Net.Mime.MediaTypeNames;
-using Path = System.IO.Path;
 
 #region Namespaces
 
