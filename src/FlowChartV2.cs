@@ -415,9 +415,6 @@ namespace FlowChartV2.Libraries
 
             paint.Color    = Drawing.RectColor;
 
-            float width  = size.w; 
-            float height = size.h; 
-
             SKRect myRect      = new SKRect(this.left.x ,this.top.y ,this.right.x, this.bottom.y);
 
             canvas.DrawRect(myRect, paint);
@@ -459,8 +456,6 @@ namespace FlowChartV2.Libraries
             };
 
             type = FigureTypes.RoundRect;
-
-            this.text = text;
 
             this.center = new Libraries.Point()
             {
@@ -539,7 +534,6 @@ namespace FlowChartV2.Libraries
                 y = start.y,
             };
 
-            var d = (int)Math.Sqrt(Math.Pow(size.w, 2) + Math.Pow(size.h, 2));
             var u = (int)(size.w / 5);
 
             this.top = new Libraries.Point()
