@@ -62,7 +62,7 @@ namespace FlowChartV2.Libraries
 
         public void Draw(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.LineColor));
+            paint.Color = new SKColor(Drawing.LineColor);
             paint.IsStroke = true;
 
             canvas.DrawLine(figure1.bottom.getPoint(), figure2.top.getPoint(), paint);
@@ -80,7 +80,7 @@ namespace FlowChartV2.Libraries
 
         public void DrawLeft(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.LineColor));
+            paint.Color = new SKColor(Drawing.LineColor);
             paint.IsStroke = true;
 
             var point1 = new Libraries.Point()
@@ -108,7 +108,7 @@ namespace FlowChartV2.Libraries
 
         public void DrawRight(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.LineColor));
+            paint.Color = new SKColor(Drawing.LineColor);
             paint.IsStroke = true;
 
             var point1 = new Libraries.Point()
@@ -269,7 +269,7 @@ namespace FlowChartV2.Libraries
 
         public override void DrawText(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.TextClr));
+            paint.Color = new SKColor(Drawing.TextClr);
 
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
@@ -349,7 +349,7 @@ namespace FlowChartV2.Libraries
 
         public override void DrawText(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.TextClr));
+            paint.Color = new SKColor(Drawing.TextClr);
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.RhombusTextSize;
@@ -423,7 +423,7 @@ namespace FlowChartV2.Libraries
 
         public override void DrawText(ref SKCanvas canvas ,SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.TextClr));
+            paint.Color = new SKColor(Drawing.TextClr);
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.RectTextSize;
@@ -501,7 +501,7 @@ namespace FlowChartV2.Libraries
         }
         public override void DrawText(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.TextClr));
+            paint.Color = new SKColor(Drawing.TextClr);
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.RoundRectTextSize;
@@ -534,7 +534,7 @@ namespace FlowChartV2.Libraries
                 y = start.y,
             };
 
-            var u = (int)(size.w / 5);
+            var u = size.w / 5;
 
             this.top = new Libraries.Point()
             {
@@ -581,7 +581,7 @@ namespace FlowChartV2.Libraries
 
         public override void DrawText(ref SKCanvas canvas, SKPaint paint)
         {
-            paint.Color = new SKColor((uint)(Drawing.TextClr));
+            paint.Color = new SKColor(Drawing.TextClr);
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.CurvRectTextSize;
