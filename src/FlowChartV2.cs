@@ -274,7 +274,7 @@ namespace FlowChartV2.Libraries
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.HexTextSize;
-            canvas.DrawText(text, left.x + 50, start.y + tsize / 2, paint);
+            canvas.DrawText(text, start.x, start.y + tsize / 2, paint);
         }
 
     }
@@ -353,7 +353,7 @@ namespace FlowChartV2.Libraries
             paint.TextAlign = SKTextAlign.Center;
             paint.FakeBoldText = true;
             paint.TextSize = Drawing.RhombusTextSize;
-            canvas.DrawText(text, left.x + 50, start.y + tsize / 2, paint);
+            canvas.DrawText(text, start.x, start.y + tsize / 2, paint);
         }
     }
     #endregion
